@@ -386,9 +386,9 @@ namespace ModbusTestTool
                     }
                     // Only the first count bytes are logged; the rest of vs is still zero.
                     AppendMsg("收到：" + socketTalker.RemoteEndPoint.ToString() + " 数据：" + FormatConvert.ByteToHexStr(vs, count));
-                    // At least nine bytes must arrive before any data is read. With the TCP header
-                    // that covers the header, function and byte count.
-                    if (count > 8)
+                    // At least TCP_RTUBaseIndex bytes must arrive before any data is read: the
+                    // header, function and byte count of the chosen framing.
+                    if (count >= TCP_RTUBaseIndex)
                     {
                         if (ModbusLen == int.Parse(txtLen.Text))
                         {
@@ -545,7 +545,7 @@ namespace ModbusTestTool
             this.Invoke((EventHandler)(delegate
             {
                 AppendMsg("收到：" + FormatConvert.ByteToHexStr(vs,count));
-                if (count>8&&ModbusLen == int.Parse(txtLen.Text))
+                if (count>=TCP_RTUBaseIndex&&ModbusLen == int.Parse(txtLen.Text))
                 {
                     if (vs[TCP_RTUBaseIndex-2] == 1 || vs[TCP_RTUBaseIndex - 2] == 2)     //开关量
                     {
@@ -1411,7 +1411,11 @@ namespace ModbusTestTool
                         {
                             v = "000000000006" + DeviceAdd + ReadCmd + RegAdd + RegLen;
                         }
-                        socketTalker.Send(FormatConvert.StrToHexByte(v));
+                        try
+                        {
+                            socketTalker.Send(FormatConvert.StrToHexByte(v));
+                        }
+                        catch { }
                         AppendMsg("发送：" + v);
                     }
                 }
@@ -1433,7 +1437,11 @@ namespace ModbusTestTool
                         {
                             v = "000000000006" + DeviceAdd + ReadCmd + RegAdd + RegLen;
                         }
-                        socketClient.Send(FormatConvert.StrToHexByte(v));
+                        try
+                        {
+                            socketClient.Send(FormatConvert.StrToHexByte(v));
+                        }
+                        catch { }
                         AppendMsg("发送：" + v);
                     }
 

@@ -214,6 +214,21 @@ namespace ModbusTestTool.Tests
         }
 
         [Fact]
+        public void ClientLinkWithRtuFramingReadsOneRegister()
+        {
+            int port = FormDriver.FreePort();
+            using (FormDriver ui = new FormDriver("--listen " + port))
+            {
+                ConnectClient(ui, port);
+                ui.Get<CheckBox>("cB_ClientRTU").Checked = true;
+                ui.Set("comWriteData", "7");
+                ui.Click("btnRegisterWrite");
+                ui.Click("btnRegisterRead");
+                ui.WaitForCell("0", "Int16", "7");
+            }
+        }
+
+        [Fact]
         public void ServerLinkWritesAndReadsCoils()
         {
             int port = FormDriver.FreePort();
@@ -232,6 +247,28 @@ namespace ModbusTestTool.Tests
                 ui.Click("btnSwitchRead");
                 ui.Set("comWriteData", "2");
                 Assert.Equal("下发值只能为0或者1！", ui.ClickForMessage("btnSwitchWrite"));
+            }
+        }
+
+        [Fact]
+        public void CoilsAreReadOnTheServerLinkAfterTheClientLinkClosed()
+        {
+            int clientPort = FormDriver.FreePort();
+            int serverPort = FormDriver.FreePort();
+            using (FormDriver ui = new FormDriver("--listen " + clientPort))
+            {
+                ConnectClient(ui, clientPort);
+                ui.Click("btnStart");
+                StartServer(ui, serverPort);
+                ui.Set("txtAddrDec", "3");
+                ui.Set("comWriteData", "1");
+                ui.Click("btnSwitchWrite");
+                ui.Set("txtAddrDec", "0");
+                ui.Set("txtLen", "8");
+                ui.Click("btnSwitchRead");
+                ui.WaitForCell("3", "Bin", "1");
+                FormDriver.Pump(1500);
+                Assert.Equal("停止读", ui.Get<Button>("btnSwitchRead").Text);
             }
         }
 
