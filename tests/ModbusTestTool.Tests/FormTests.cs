@@ -137,9 +137,12 @@ namespace ModbusTestTool.Tests
                 ui.Click("btnRegisterWrite");
                 ui.WaitFor(() => ui.Log.Contains("收到：0106000003E88974"), "the write's echo");
                 ui.Set("txtLen", "2");
+                Assert.Equal(2, ui.Get<System.Data.DataTable>("RegisterInfo").Rows.Count);
                 ui.Click("btnRegisterRead");
                 ui.WaitForCell("0", "Int16", "1000");
                 Assert.Equal("03E8", ui.Cell("0", "Hex"));
+                ui.Click("btnRegisterRead");
+                Assert.False(ui.Get<Timer>("timerReadRegister").Enabled);
                 ui.Set("txtFloat", "1e3");
                 Assert.Equal("请输入正确的浮点数！", ui.ClickForMessage("btnFloatWrite"));
                 ui.Click("btnStart");
@@ -247,6 +250,8 @@ namespace ModbusTestTool.Tests
                 ui.Click("btnSwitchRead");
                 ui.Set("comWriteData", "2");
                 Assert.Equal("下发值只能为0或者1！", ui.ClickForMessage("btnSwitchWrite"));
+                ui.Click("btnStart");
+                Assert.Empty(ui.Get<ComboBox>("comIPClient").Items);
             }
         }
 
