@@ -162,7 +162,8 @@ namespace ModbusTestTool.Tests
             {
                 if (!device.HasExited)
                 {
-                    device.Kill();
+                    // SIGTERM lets the stand-in remove its device link.
+                    Process.Start("kill", device.Id.ToString()).WaitForExit();
                     device.WaitForExit();
                 }
             }
