@@ -32,12 +32,8 @@ def execute(pdu):
     func = pdu[0]
     if func not in (1, 2, 3, 4, 5, 6, 16):
         return bytes([func | 0x80, 1])
-    if len(pdu) < 5:
-        return bytes([func | 0x80, 3])
     addr, value = struct.unpack('>HH', pdu[1:5])
     count = value if func in (1, 2, 3, 4, 16) else 1
-    if func == 16 and len(pdu) < 6 + 2 * count:
-        return bytes([func | 0x80, 3])
     if addr + count > 65536:
         return bytes([func | 0x80, 2])
     with lock:
@@ -73,8 +69,6 @@ def take_frame(buf, unit):
         return reply + crc16(reply), n
     if len(buf) >= 8 and buf[2:4] == b'\0\0':
         n = 6 + struct.unpack('>H', buf[4:6])[0]
-        if n < 8:
-            return None, len(buf)
         if len(buf) < n:
             return None, 0
         if buf[6] != unit:
