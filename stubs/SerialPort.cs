@@ -107,10 +107,6 @@ namespace ModbusTestTool
 
         public void Write(byte[] buffer, int offset, int count)
         {
-            if (!IsOpen)
-            {
-                throw new InvalidOperationException("The port is closed.");
-            }
             byte[] temp = new byte[count];
             Array.Copy(buffer, offset, temp, 0, count);
             if ((int)write(handle, temp, (IntPtr)count) != count)

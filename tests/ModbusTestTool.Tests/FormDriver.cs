@@ -124,7 +124,7 @@ namespace ModbusTestTool.Tests
             return port;
         }
 
-        public static string StandIn
+        static string StandIn
         {
             get
             {
