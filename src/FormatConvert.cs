@@ -133,8 +133,9 @@ namespace ModbusTestTool
         public static string SingleBytesToHex(byte[] bytes, string DataFormat)
         {
             byte[] temp = new byte[4];
-            // This always reads bytes[0..3], with no start offset. The text is the value most
-            // significant byte first, so an unknown format gives "00000000".
+            // This always reads bytes[0..3], with no start offset. bytes holds the value least
+            // significant byte first, as BitConverter.GetBytes gives it, so ABCD prints the value
+            // most significant byte first. An unknown format gives "00000000".
             switch (DataFormat)
             {
                 case "ABCD":
@@ -251,10 +252,11 @@ namespace ModbusTestTool
         /// <returns>转化后的Byte[]</returns>
         public static Byte[] StrToHexByte(string hexString)
         {
-            // Spaces are removed first, so "01 03" and "0103" give the same two bytes.
+            // Spaces are removed first, so "01 03" and "0103" give the same two bytes. A lone last
+            // digit is a byte of its own: "01 03 A" gives 01 03 0A.
             hexString = hexString.Replace(" ", "");
             if ((hexString.Length % 2) != 0)
-                hexString += " ";
+                hexString = hexString.Insert(hexString.Length - 1, "0");
             byte[] returnBytes = new byte[hexString.Length / 2];
             for (int i = 0; i < returnBytes.Length; i++)
                 returnBytes[i] = Convert.ToByte(hexString.Substring(i * 2, 2), 16);
@@ -329,9 +331,9 @@ namespace ModbusTestTool
             string str = "";
             for (int i = 0; i < bytes.Length; i++)
             {
-                // There is no zero padding, so a byte below 0x10 takes one digit (0x0A gives "a"),
-                // and the text is lowercased at the end.
-                str += string.Format("{0:X}", bytes[i]);
+                // Each byte takes two digits (0x0A gives "0a"), so UnHex can pair them again, and
+                // the text is lowercased at the end.
+                str += string.Format("{0:X2}", bytes[i]);
                 // Commas go only between bytes, never after the last one.
                 if (fenge && (i != bytes.Length - 1))
                 {
@@ -357,9 +359,10 @@ namespace ModbusTestTool
             hex = hex.Replace("\n", "");
             hex = hex.Replace("\\", "");
             hex = hex.Replace(" ", "");
+            // A lone last digit is a byte of its own, as in StrToHexByte.
             if (hex.Length % 2 != 0)
             {
-                hex += "20";//空格
+                hex = hex.Insert(hex.Length - 1, "0");
             }
             byte[] bytes = new byte[hex.Length / 2];
             for (int i = 0; i < bytes.Length; i++)

@@ -68,6 +68,7 @@ namespace ModbusTestTool.Tests
         public void HexTextAndBytes()
         {
             Assert.Equal(new byte[] { 0x01, 0x03, 0xAB }, FormatConvert.StrToHexByte("01 03 ab"));
+            Assert.Equal(new byte[] { 0x01, 0x03, 0x0A }, FormatConvert.StrToHexByte("01 03 A"));
             Assert.Equal("0103AB", FormatConvert.ByteToHexStr(new byte[] { 0x01, 0x03, 0xAB, 0xFF }, 3));
             Assert.Equal("", FormatConvert.ByteToHexStr(null, 3));
             Assert.Equal("0201", FormatConvert.byteToHexStrRe(new byte[] { 0x01, 0x02 }, 2));
@@ -86,9 +87,9 @@ namespace ModbusTestTool.Tests
         [Fact]
         public void ToHexAndUnHexRoundTrip()
         {
-            Assert.Equal("41,42,a", FormatConvert.ToHex("AB\n", "utf-8", true).Substring(0, 7));
-            string hex = FormatConvert.ToHex("Modbus 测试", "utf-8", true);
-            Assert.Equal("Modbus 测试 ", FormatConvert.UnHex(hex, "utf-8"));
+            Assert.Equal("41,42,0a", FormatConvert.ToHex("AB\n", "utf-8", true).Substring(0, 8));
+            string hex = FormatConvert.ToHex("Modbus\t测试", "utf-8", true);
+            Assert.Equal("Modbus\t测试 ", FormatConvert.UnHex(hex, "utf-8"));
             Assert.Equal("AB", FormatConvert.UnHex("41 42\n", "utf-8"));
             ArgumentException error = Assert.Throws<ArgumentException>(() => FormatConvert.UnHex("4G", "utf-8"));
             Assert.Equal("hex", error.ParamName);
