@@ -25,6 +25,7 @@ namespace ModbusTestTool
         SerialPort comm = new SerialPort();
         Socket socketListener;
         Socket socketTalker;
+        List<Socket> socketTalkers = new List<Socket>();
         Socket socketClient;
         /// <summary>
         /// "Register" makes the timer request registers; any other value makes it request coils or
@@ -66,7 +67,7 @@ namespace ModbusTestTool
         private void Frm_Main_Load(object sender, EventArgs e)
         {
             // With this check off, the socket threads below can set controls such as comIPClient
-            // and the table rows without going through the UI thread.
+            // without going through the UI thread.
             Control.CheckForIllegalCrossThreadCalls = false;
             string[] ArrayPortName = SerialPort.GetPortNames();
             Array.Sort(ArrayPortName);
@@ -138,8 +139,9 @@ namespace ModbusTestTool
                 byte[] vs = new byte[l];
                 comm.Read(vs, 0, l);            
                 // The event runs on a serial-port worker thread. The log and the table bound to
-                // the grid are updated on the UI thread through Invoke.
-                this.Invoke((EventHandler)(delegate
+                // the grid are updated on the UI thread through BeginInvoke, so a port closed on
+                // the UI thread never waits for this thread.
+                this.BeginInvoke((EventHandler)(delegate
                 {  
                     AppendMsg("收到：" + FormatConvert.byteToHexStr(vs));
                     // Any failure while decoding is swallowed and leaves the earlier values on
@@ -334,14 +336,16 @@ namespace ModbusTestTool
             }
             catch (System.Exception ex)
             {
+                if (socketListener != null)
+                    socketListener.Close();
                 MessageBox.Show(ex.Message);
             }
         }
 
         /// <summary>
         /// Accepts clients until the listener is closed; Accept then throws and the catch ends the
-        /// loop. Each new client replaces socketTalker, so sends go to the newest connection. Every
-        /// receive thread started here reads whatever socketTalker holds.
+        /// loop. Each new client replaces socketTalker, so sends go to the newest connection. Each
+        /// receive thread started here reads its own client.
         /// </summary>
         private void ServerAccept(Object socketObj)
         {
@@ -352,6 +356,7 @@ namespace ModbusTestTool
                 while (true)
                 {
                     socketTalker = socketWatch.Accept();
+                    socketTalkers.Add(socketTalker);
                     AppendMsg(":" + socketTalker.RemoteEndPoint.ToString() + " 连接成功！\r\n");
                     // The list shows each client's endpoint and selects the newest, which is the
                     // one socketTalker now holds.
@@ -360,7 +365,7 @@ namespace ModbusTestTool
 
                     Thread myThread = new Thread(ServerReceive); //开启线程，来接受客户端传来的信息
                     myThread.IsBackground = true;
-                    myThread.Start();
+                    myThread.Start(socketTalker);
                 }
 
             }
@@ -368,26 +373,29 @@ namespace ModbusTestTool
         }
 
         /// <summary>
-        /// Loops on socketTalker until a read returns 0 bytes, which means the peer closed. Each
-        /// Receive of up to 1024 bytes is handled as one whole reply.
+        /// Loops on the client's socket until a read returns 0 bytes, which means the peer closed.
+        /// Each Receive of up to 1024 bytes is handled as one whole reply, decoded on the UI thread.
         /// </summary>
-        private void ServerReceive()
+        private void ServerReceive(Object socketObj)
         {
             try
             {
+                Socket socketReceive = socketObj as Socket;
                 while (true)
                 {
                     byte[] vs = new byte[1024];
                     int count = 0;
-                    count = socketTalker.Receive(vs);                   //count为收到的字节数                    
+                    count = socketReceive.Receive(vs);                   //count为收到的字节数                    
                     if (count == 0)
                     {
                         break;
                     }
                     // Only the first count bytes are logged; the rest of vs is still zero.
-                    AppendMsg("收到：" + socketTalker.RemoteEndPoint.ToString() + " 数据：" + FormatConvert.ByteToHexStr(vs, count));
+                    AppendMsg("收到：" + socketReceive.RemoteEndPoint.ToString() + " 数据：" + FormatConvert.ByteToHexStr(vs, count));
                     // At least TCP_RTUBaseIndex bytes must arrive before any data is read: the
                     // header, function and byte count of the chosen framing.
+                    this.Invoke((EventHandler)(delegate
+                    {
                     if (count >= TCP_RTUBaseIndex)
                     {
                         if (ModbusLen == int.Parse(txtLen.Text))
@@ -445,6 +453,7 @@ namespace ModbusTestTool
                             
                         }
                     }
+                    }));
                 }
             }
             catch { }
@@ -465,12 +474,15 @@ namespace ModbusTestTool
                 btnSwitchWrite.Enabled = true;
                 btnRegisterWrite.Enabled = true;
                 btnFloatWrite.Enabled = true;
-                // Closing the listener ends ServerAccept, and closing socketTalker ends its
-                // receive loop, because both blocked calls then throw.
+                // Closing the listener ends ServerAccept, and closing each accepted socket ends
+                // its receive loop, because both blocked calls then throw.
                 if (socketListener != null)
                     socketListener.Close();
                 if (socketTalker != null)
                     socketTalker.Close();
+                foreach (Socket talker in socketTalkers)
+                    talker.Close();
+                socketTalkers.Clear();
                 comIPClient.Items.Clear();
                 timerReadRegister.Enabled = false;
             }
@@ -532,7 +544,8 @@ namespace ModbusTestTool
 
         /// <summary>
         /// Each Receive of up to 1024 bytes is treated as one reply and decoded on the UI thread.
-        /// Any exception is swallowed and the loop reads again after 1 ms.
+        /// The loop ends when the peer closes (a read of 0 bytes) or the socket is closed; any other
+        /// exception is swallowed and the loop reads again after 1 ms.
         /// </summary>
         private void TCPReceiveClient()
         {
@@ -542,6 +555,10 @@ namespace ModbusTestTool
                 {
                     byte[] vs = new byte[1024];
                     int count = socketClient.Receive(vs);
+                    if (count == 0)
+                    {
+                        break;
+                    }
             this.Invoke((EventHandler)(delegate
             {
                 AppendMsg("收到：" + FormatConvert.ByteToHexStr(vs,count));
@@ -595,6 +612,14 @@ namespace ModbusTestTool
                     }
                 }
             }));
+                }
+                catch (ObjectDisposedException)
+                {
+                    break;
+                }
+                catch (SocketException)
+                {
+                    break;
                 }
                 catch { }
                 Thread.Sleep(1);

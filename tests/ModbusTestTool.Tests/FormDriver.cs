@@ -158,6 +158,12 @@ namespace ModbusTestTool.Tests
             Pump(300);
             Form.Close();
             Form.Dispose();
+            StopDevices();
+        }
+
+        /// <summary>Ends every device stand-in started, as a device that drops its link.</summary>
+        public void StopDevices()
+        {
             foreach (Process device in devices)
             {
                 if (!device.HasExited)

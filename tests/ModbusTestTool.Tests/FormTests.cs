@@ -228,6 +228,10 @@ namespace ModbusTestTool.Tests
                 ui.Click("btnRegisterWrite");
                 ui.Click("btnRegisterRead");
                 ui.WaitForCell("0", "Int16", "7");
+                ui.Click("btnRegisterRead");
+                ui.StopDevices();
+                FormDriver.Pump(500);
+                Assert.DoesNotContain("收到： ", ui.Log);
             }
         }
 
@@ -250,6 +254,9 @@ namespace ModbusTestTool.Tests
                 ui.Click("btnSwitchRead");
                 ui.Set("comWriteData", "2");
                 Assert.Equal("下发值只能为0或者1！", ui.ClickForMessage("btnSwitchWrite"));
+                ui.Click("btnSwitchRead");
+                ui.StopDevices();
+                FormDriver.Pump(2500);
                 ui.Click("btnStart");
                 Assert.Empty(ui.Get<ComboBox>("comIPClient").Items);
             }
