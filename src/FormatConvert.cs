@@ -10,13 +10,13 @@ namespace ModbusTestTool
         /// </summary>
         /// <param name="bytes">传输的字节数组</param>
         /// <param name="BeginIndex">起始位置</param>
-        /// <param name="isBigEndian">高位在前</param>
+        /// <param name="DataFormat">字节顺序</param>
         /// <returns>ushort数</returns>
-        public static ushort BytesToUInt16(byte[] bytes, int BeginIndex, string isBigEndian)
+        public static ushort BytesToUInt16(byte[] bytes, int BeginIndex, string DataFormat)
         {
             byte[] temp = new byte[2];
             // Only "AB" means the high byte comes first. Any other string is read low byte first.
-            if (isBigEndian == "AB")
+            if (DataFormat == "AB")
             {
                 temp[0] = bytes[BeginIndex + 1];
                 temp[1] = bytes[BeginIndex];
@@ -28,11 +28,11 @@ namespace ModbusTestTool
             }
             return BitConverter.ToUInt16(temp, 0);
         }
-        public static short BytesToInt16(byte[] bytes, int BeginIndex, string isBigEndian)
+        public static short BytesToInt16(byte[] bytes, int BeginIndex, string DataFormat)
         {
             byte[] temp = new byte[2];
             // Only "AB" means the high byte comes first. Any other string is read low byte first.
-            if (isBigEndian == "AB")
+            if (DataFormat == "AB")
             {
                 temp[0] = bytes[BeginIndex + 1];
                 temp[1] = bytes[BeginIndex];
@@ -214,35 +214,36 @@ namespace ModbusTestTool
         /// <param name="temp"></param>
         /// <param name="begin"></param>
         /// <returns></returns>
-        public static decimal BCDToFloat(byte[] temp, int begin, int BB)
+        public static decimal BCDToFloat(byte[] temp, int begin, int Multiplier)
         {
             // Each byte has 0x33 subtracted, and the hex digits of the result are read as decimal
             // digits, so every nibble must then be 0 to 9 or ToUInt16 throws FormatException. The
-            // byte at begin is the lowest pair and gives hundredths, and BB scales every term.
-            // Example: 33 45 67 33 gives 00, 12, 34, 00, so the result is (3400 + 12) * BB = 3412
-            // * BB.
-            return Convert.ToUInt16((temp[begin + 3] - 0x33).ToString("X")) * (decimal)10000.0 * BB
-                                + Convert.ToUInt16((temp[begin + 2] - 0x33).ToString("X")) * (decimal)100.0 * BB
-                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * BB * (decimal)1.0
-                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * (decimal)0.01 * BB;
+            // byte at begin is the lowest pair and gives hundredths, and Multiplier scales every
+            // term. Example: 33 45 67 33 gives 00, 12, 34, 00, so the result is (3400 + 12) *
+            // Multiplier = 3412 * Multiplier.
+            return Convert.ToUInt16((temp[begin + 3] - 0x33).ToString("X")) * 10000m * Multiplier
+                                + Convert.ToUInt16((temp[begin + 2] - 0x33).ToString("X")) * 100m * Multiplier
+                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * Multiplier * 1m
+                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * 0.01m * Multiplier;
         }
-        public static decimal BCDToFloat_P(byte[] temp, int begin, int BB)
+        public static decimal BCDToFloat_P(byte[] temp, int begin, int Multiplier)
         {
             // The top bit of the raw byte at begin + 2 selects the sign: when set the result keeps
-            // the sign of BB, otherwise BB is negated. Only the low 7 bits of that byte minus 0x33
-            // count as digits. The three pairs give units, hundredths and ten-thousandths.
-            if (Convert.ToString(Convert.ToInt32(temp[begin + 2]), 2).PadLeft(8, '0').Substring(0, 1) == "1")
+            // the sign of Multiplier, otherwise Multiplier is negated. Only the low 7 bits of that
+            // byte minus 0x33 count as digits. The three pairs give units, hundredths and
+            // ten-thousandths.
+            if (Convert.ToString(temp[begin + 2], 2).PadLeft(8, '0').Substring(0, 1) == "1")
             {
-                return Convert.ToUInt16(((temp[begin + 2] - 0x33) % 128).ToString("X")) * BB * (decimal)1.0
-                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * (decimal)0.01 * BB
-                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * (decimal)0.0001 * BB;
+                return Convert.ToUInt16(((temp[begin + 2] - 0x33) % 128).ToString("X")) * Multiplier * 1m
+                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * 0.01m * Multiplier
+                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * 0.0001m * Multiplier;
             }
             else
             {
-                BB = -BB;
-                return Convert.ToUInt16(((temp[begin + 2] - 0x33) % 128).ToString("X")) * BB * (decimal)1.0
-                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * (decimal)0.01 * BB
-                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * (decimal)0.0001 * BB;
+                Multiplier = -Multiplier;
+                return Convert.ToUInt16(((temp[begin + 2] - 0x33) % 128).ToString("X")) * Multiplier * 1m
+                                + Convert.ToUInt16((temp[begin + 1] - 0x33).ToString("X")) * 0.01m * Multiplier
+                                + Convert.ToUInt16((temp[begin] - 0x33).ToString("X")) * 0.0001m * Multiplier;
             }
         }
         /// <summary>
