@@ -399,7 +399,7 @@ namespace ModbusTestTool
             this.txtLen.Size = new System.Drawing.Size(60, 21);
             this.txtLen.TabIndex = 69;
             this.txtLen.Text = "1";
-            this.txtLen.TextChanged += new System.EventHandler(this.txtLen_ValueChanged);
+            this.txtLen.TextChanged += new System.EventHandler(this.txtLen_TextChanged);
             this.txtLen.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtLen_KeyPress);
             // 
             // comWordOrder

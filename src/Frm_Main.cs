@@ -116,7 +116,7 @@ namespace ModbusTestTool
             {
                 // Only IPv4 addresses are listed, because the listener socket is created for
                 // InterNetwork.
-                if (addressIP[i].AddressFamily.ToString() == "InterNetwork")
+                if (addressIP[i].AddressFamily == AddressFamily.InterNetwork)
                 {
                     comIPServers.Items.Add(addressIP[i]);
                 }
@@ -169,7 +169,7 @@ namespace ModbusTestTool
                                     // Coil states are packed eight per byte, lowest bit first, so
                                     // coil i is bit i % 8 of data byte i / 8. For i = 10 that is
                                     // bit 2 of vs[4].
-                                    IDrow["Bin"] = Convert.ToString((vs[3 + i / 8] >> i % 8) & 0x01, 2).ToString();
+                                    IDrow["Bin"] = Convert.ToString((vs[3 + i / 8] >> i % 8) & 0x01, 2);
                                     IDrow["Float"] = "--";
                                 }
                             }
@@ -322,7 +322,7 @@ namespace ModbusTestTool
             try
             {
                 socketListener = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                IPEndPoint point = new IPEndPoint(IPAddress.Parse(comIPServers.Text.ToString()), Convert.ToInt32(txtPortServer.Text));
+                IPEndPoint point = new IPEndPoint(IPAddress.Parse(comIPServers.Text), Convert.ToInt32(txtPortServer.Text));
                 socketListener.Bind(point);
                 // Up to 10 pending connections can queue for ServerAccept.
                 socketListener.Listen(10);
@@ -384,8 +384,7 @@ namespace ModbusTestTool
                 while (true)
                 {
                     byte[] vs = new byte[1024];
-                    int count = 0;
-                    count = socketReceive.Receive(vs);                   //count为收到的字节数                    
+                    int count = socketReceive.Receive(vs);                   //count为收到的字节数                    
                     if (count == 0)
                     {
                         break;
@@ -412,7 +411,7 @@ namespace ModbusTestTool
                                     IDrow["Hex"] = "--";
                                     // Same packing as the serial path, counted from
                                     // TCP_RTUBaseIndex: coil 10 is bit 2 of the byte one past it.
-                                    IDrow["Bin"] = Convert.ToString((vs[TCP_RTUBaseIndex + i / 8] >> i % 8) & 0x01, 2).ToString();
+                                    IDrow["Bin"] = Convert.ToString((vs[TCP_RTUBaseIndex + i / 8] >> i % 8) & 0x01, 2);
                                     IDrow["Float"] = "--";
                                 }
                             }
@@ -574,7 +573,7 @@ namespace ModbusTestTool
                             IDrow["Int32"] = "--";
                             IDrow["UInt32"] = "--";
                             IDrow["Hex"] = "--";
-                            IDrow["Bin"] = Convert.ToString((vs[TCP_RTUBaseIndex + i / 8] >> i % 8) & 0x01, 2).ToString();
+                            IDrow["Bin"] = Convert.ToString((vs[TCP_RTUBaseIndex + i / 8] >> i % 8) & 0x01, 2);
                             IDrow["Float"] = "--";
                         }
                     }
@@ -1742,7 +1741,7 @@ namespace ModbusTestTool
             }
                 }
 
-        private void txtLen_ValueChanged(object sender, EventArgs e)
+        private void txtLen_TextChanged(object sender, EventArgs e)
         {
             // The length is capped at 120 registers, and an empty box becomes 1 before the table
             // is rebuilt.
